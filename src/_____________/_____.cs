@@ -15,7 +15,7 @@ namespace AngleConversion
 
             d=(int)b;
             c = (b-d) *100.0;
-            f = (int)(c + 1.0 / 10000.0);
+            f = (int)(c + Math.Sign(b) / 10000.0);
             if (f >= 60)
             {
                 dmsError = true;
@@ -57,17 +57,17 @@ namespace AngleConversion
             d = (int)b;
             c = (b - d) * 60.0;
             f = (int)c;
-            c = (c - f) * 60.0;
-            if (c > 60.0)
+            c = Math.Round((c - f) * 60.0, 4);
+            if (Math.Abs(c) >= 60.0)
             {
-                c = c - 60.0;
-                f++;
+                c = c - 60.0 * Math.Sign(b);
+                f = f + Math.Sign(b);
             }
 
-            if (f > 60)
+            if (Math.Abs(f) >= 60)
             {
-                f--;
-                d++;
+                f = f - 60 * Math.Sign(b);
+                d = d + Math.Sign(b);
             }
 
             if (d > 360.0)

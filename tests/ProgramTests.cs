@@ -24,6 +24,7 @@ public class ProgramTests
     [InlineData("-2266399.9860", "5011743.4330", "3218279.9226", "B 30.30000000\nL 114.20000000\nH 50.0000\n")]
     [InlineData("1169256.8587", "-4363726.0038", "4487419.1195", "B 45.00000000\nL 285.00000000\nH 100.0000\n")]
     [InlineData("1169256.8587", "-4363726.0038", "-4487419.1195", "B -45.00000000\nL 285.00000000\nH 100.0000\n")]
+    [InlineData("1495150.2879", "2139946.0687", "5808064.4277", "B 65.56280914\nL 55.03307448\nH 7435.5966\n")]
     public void Xyz2blh(string x, string y, string z, string expected)
     {
         Assert.Equal((0, expected), Run("xyz2blh", A, INVF, x, y, z));

@@ -62,7 +62,7 @@ namespace 大地坐标与空间直角坐标
                 B_old = CartesianZ / Math.Sqrt(Math.Pow(CartesianX, 2.0) + Math.Pow(CartesianY, 2.0)) +
                     SemiMajorAxis * e2 * tgB / Math.Sqrt(Math.Pow(CartesianX, 2.0) + Math.Pow(CartesianY, 2.0)) / Math.Sqrt(1.0 + (1.0 - e2) * Math.Pow(tgB, 2.0)) - tgB;
                 tgB = tgB + B_old;
-            } while (Math.Abs(B_old) > 1e-24);
+            } while (Math.Abs(B_old) > 1e-15 * Math.Abs(tgB));
 
             Latitude = Math.Atan(tgB);
         }

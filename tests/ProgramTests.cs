@@ -47,6 +47,8 @@ public class ProgramTests
     [Theory]
     [InlineData("30.6000")]
     [InlineData("30.2975")]
+    [InlineData("-30.6000")]
+    [InlineData("-30.2975")]
     public void SixtyMinutesOrSecondsExitsWithError(string b)
     {
         Assert.Equal((1, "B: minutes or seconds of 60 or more\n"), Run("blh2xyz", A, INVF, b, "114.2000", "50"));

@@ -16,7 +16,7 @@ namespace AngleConversion
             d=(int)b;
             c = (b-d) *100.0;
             f = (int)(c + Math.Sign(b) / 10000.0);
-            if (f >= 60)
+            if (Math.Abs(f) >= 60)
             {
                 dmsError = true;
                 return 0;
@@ -24,7 +24,7 @@ namespace AngleConversion
             else
             {
                 c = (c-f) * 100.0;
-                if (c >= 60)
+                if (Math.Abs(c) >= 60)
                 {
                     dmsError = true;
                     return 0;

@@ -55,14 +55,14 @@ namespace 大地坐标与空间直角坐标
         {
             ComputeCurvatureTerms(); 
             tgB = CartesianZ / Math.Sqrt(Math.Pow(CartesianX, 2.0) + Math.Pow(CartesianY, 2.0));
-            double B_old = 0;
+            double step = 0;
             do
             {
                 ComputeCurvatureTerms();
-                B_old = CartesianZ / Math.Sqrt(Math.Pow(CartesianX, 2.0) + Math.Pow(CartesianY, 2.0)) +
+                step = CartesianZ / Math.Sqrt(Math.Pow(CartesianX, 2.0) + Math.Pow(CartesianY, 2.0)) +
                     SemiMajorAxis * e2 * tgB / Math.Sqrt(Math.Pow(CartesianX, 2.0) + Math.Pow(CartesianY, 2.0)) / Math.Sqrt(1.0 + (1.0 - e2) * Math.Pow(tgB, 2.0)) - tgB;
-                tgB = tgB + B_old;
-            } while (Math.Abs(B_old) > 1e-15 * Math.Abs(tgB));
+                tgB = tgB + step;
+            } while (Math.Abs(step) > 1e-15 * Math.Abs(tgB));
 
             Latitude = Math.Atan(tgB);
         }
